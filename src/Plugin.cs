@@ -66,7 +66,7 @@ namespace ExplodingFrogs
 			// so damage and kill credit are attributed to it.
 			room.AddObject(new Explosion(room, self, pos, 7, 350f, 26.2f, 2f, 280f, 0.35f, self, 0.7f, 160f, 1f));
 			room.AddObject(new Explosion.ExplosionLight(pos, 280f, 1f, 7, UnityEngine.Color.white));
-			room.AddObject(new Explosion.ExplosionLight(pos, 230f, 1f, 3, new UnityEngine.Color(1f, 1f, 1f)));
+			room.AddObject(new Explosion.ExplosionLight(pos, 230f, 1f, 3, UnityEngine.Color.white));
 			room.AddObject(new ExplosionSpikes(room, pos, 14, 30f, 9f, 7f, 170f, UnityEngine.Color.white));
 			room.AddObject(new ShockWave(pos, 430f, 0.045f, 5, false));
 			for (int i = 0; i < 25; i++)
@@ -87,9 +87,9 @@ namespace ExplodingFrogs
 				}
 				for (int j = 0; j < 3; j++)
 				{
-					room.AddObject(new Spark(pos + a * UnityEngine.Mathf.Lerp(30f, 60f, UnityEngine.Random.value), a * UnityEngine.Mathf.Lerp(7f, 38f, UnityEngine.Random.value) + Custom.RNV() * 20f * UnityEngine.Random.value, UnityEngine.Color.Lerp(UnityEngine.Color.white, new UnityEngine.Color(1f, 1f, 1f), UnityEngine.Random.value), null, 11, 28));
+					room.AddObject(new Spark(pos + a * UnityEngine.Mathf.Lerp(30f, 60f, UnityEngine.Random.value), a * UnityEngine.Mathf.Lerp(7f, 38f, UnityEngine.Random.value) + Custom.RNV() * 20f * UnityEngine.Random.value, UnityEngine.Color.Lerp(UnityEngine.Color.white, UnityEngine.Color.white, UnityEngine.Random.value), null, 11, 28));
 				}
-				room.AddObject(new Explosion.FlashingSmoke(pos + a * 40f * UnityEngine.Random.value, a * UnityEngine.Mathf.Lerp(4f, 20f, UnityEngine.Mathf.Pow(UnityEngine.Random.value, 2f)), 1f + 0.05f * UnityEngine.Random.value, new UnityEngine.Color(1f, 1f, 1f), UnityEngine.Color.white, UnityEngine.Random.Range(3, 11)));
+				room.AddObject(new Explosion.FlashingSmoke(pos + a * 40f * UnityEngine.Random.value, a * UnityEngine.Mathf.Lerp(4f, 20f, UnityEngine.Mathf.Pow(UnityEngine.Random.value, 2f)), 1f + 0.05f * UnityEngine.Random.value, UnityEngine.Color.white, UnityEngine.Color.white, UnityEngine.Random.Range(3, 11)));
 			}
 			room.ScreenMovement(new UnityEngine.Vector2?(pos), default(UnityEngine.Vector2), 1.3f);
 			room.PlaySound(SoundID.Bomb_Explode, self.firstChunk);

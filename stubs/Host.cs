@@ -33,7 +33,6 @@ namespace UnityEngine
 	// No renderer here, so colours keep nothing.
 	public struct Color
 	{
-		public Color(float r, float g, float b) { }
 		public static Color white;
 		public static Color Lerp(Color a, Color b, float t) => a;
 	}
