@@ -91,7 +91,7 @@ namespace ExplodingFrogs
 				}
 				room.AddObject(new Explosion.FlashingSmoke(pos + a * 40f * UnityEngine.Random.value, a * UnityEngine.Mathf.Lerp(4f, 20f, UnityEngine.Mathf.Pow(UnityEngine.Random.value, 2f)), 1f + 0.05f * UnityEngine.Random.value, UnityEngine.Color.white, UnityEngine.Color.white, UnityEngine.Random.Range(3, 11)));
 			}
-			room.ScreenMovement(new UnityEngine.Vector2?(pos), default(UnityEngine.Vector2), 1.3f);
+			room.ScreenMovement(pos, default(UnityEngine.Vector2), 1.3f);
 			room.PlaySound(SoundID.Bomb_Explode, self.firstChunk);
 			room.PlaySound(WatcherEnums.WatcherSoundID.Frog_Aggressive_Croak, self.firstChunk.pos, 0.9f, 0.6f);
 			room.PlaySound(WatcherEnums.WatcherSoundID.Frog_Aggressive_Croak, self.firstChunk.pos, 0.3f, 0.5f);
